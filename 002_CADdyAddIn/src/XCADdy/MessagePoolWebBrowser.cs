@@ -1,0 +1,11 @@
+namespace XCADdy
+{
+	internal class MessagePoolWebBrowser : MessagePoolBase
+	{
+		public MessagePoolWebBrowser()
+			: base("webBrowser")
+		{
+			AddCommandMessages("webBrowser");
+		}
+	}
+}
