@@ -12,8 +12,8 @@ public static class SortedList
         }
         lock (list)
         {
-            T result = list[0];
-            list.RemoveAt(0);
+            T result = list[idx];
+            list.RemoveAt(idx);
             return result;
         }
     }

@@ -15,6 +15,25 @@ namespace CADDYLib {
             [return: MarshalAs(UnmanagedType.BStr)]
             get;
         }
+        
+        CADDYFRAMELib.ICADdyFrameManager FrameManager {
+            [DispId(6)]
+            get;
+        }
+        
+        CADDYUILib.ICADdyUIManager UIManager {
+            [DispId(7)]
+            get;
+        }
+    }
+    
+    [ComImport]
+    [GuidAttribute("5B0E8C21-3F6A-4D2E-9C71-2A4F8E6D1B35")]
+    [TypeIdentifierAttribute()]
+    public interface ICADdyAddIn {
+        
+        [DispId(1)]
+        void Connect(ICADdy pCADdy);
     }
 }
 namespace CADDYUILib {
@@ -27,6 +46,9 @@ namespace CADDYUILib {
         
         [DispId(2)]
         void Error([MarshalAs(UnmanagedType.BStr)] string pcText);
+        
+        [DispId(3)]
+        void Information(string pcText);
     }
 }
 namespace CADDYFRAMELib {
@@ -64,5 +86,51 @@ namespace CADDYFRAMELib {
         
         [DispId(19)]
         void SendCommand([In] [MarshalAs(UnmanagedType.BStr)] string pcCommand);
+        
+        [DispId(20)]
+        void AddCommandPool(ICADdyCommandPool pPool);
+        
+        // the parameter text of the command that the host runs with this data
+        [DispId(21)]
+        string GetParameters(int data);
+        
+        [DispId(22)]
+        void AddMessage(string pcPool, string pcName, string pcText);
+        
+        [DispId(23)]
+        string GetMessage(string pcPool, string pcName);
+        
+        [DispId(24)]
+        ICADdyOptions GetOptions(string pcPool, string pcName);
+    }
+    
+    // The host runs ".pool.command parameters" through FindCommand, then Execute with its index.
+    [ComImport]
+    [TypeIdentifierAttribute()]
+    [GuidAttribute("7C2D4E91-8B3A-4F5C-A1D6-3E9F0B2C4D57")]
+    public interface ICADdyCommandPool {
+        
+        string Name {
+            [DispId(1)]
+            get;
+        }
+        
+        [DispId(2)]
+        int FindCommand(string pcCommand);
+        
+        [DispId(3)]
+        int Execute(int cmd, int data);
+    }
+    
+    [ComImport]
+    [TypeIdentifierAttribute()]
+    [GuidAttribute("9E4F6A13-2C5B-4D7E-B8F9-1A3C5E7D9B02")]
+    public interface ICADdyOptions {
+        
+        [DispId(1)]
+        object GetValue(string pcName);
+        
+        [DispId(2)]
+        void SetValue(string pcName, object value);
     }
 }

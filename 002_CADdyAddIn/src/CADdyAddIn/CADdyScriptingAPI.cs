@@ -34,16 +34,19 @@ namespace CADdyAddIn
 
         public object getWindowOption(string name)
         {
+            if (CADdy._eDebug) CADdy.UIManager.Information("getWindowOption: " + name);
             return webForm.getWindowOption(name);
         }
 
         public void setWindowOption(string name, object value)
         {
+            if (CADdy._eDebug) CADdy.UIManager.Information("setWindowOption: " + name);
             webForm.setWindowOption(name, value);
         }
 
         public object getCADdyOption(string pool, string optionsName, string name)
         {
+            if (CADdy._eDebug) CADdy.UIManager.Information("getCADdyOption: " + name);
             dynamic o = WrapOptions.Find(pool, optionsName);
             if (o != null) return o.getValue(name);
             else return null;
@@ -51,6 +54,7 @@ namespace CADdyAddIn
 
         public void setCADdyOption(string pool, string optionsName, string name, object value)
         {
+            if (CADdy._eDebug) CADdy.UIManager.Information("setCADdyOption: " + name);
             dynamic o = WrapOptions.Find(pool, optionsName);
             if (o != null) o.setValue(name, value);
         }
