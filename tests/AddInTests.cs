@@ -133,7 +133,7 @@ public class AddInTests : IDisposable
 	public void PageScriptsDriveTheHost()
 	{
 		Start();
-		Run(".webBrowser.open -id a <x.html>");
+		Run(".webBrowser.open -id a <http://localhost/a.html>");
 		var api = API("a");
 		api.sendCommand(".startAssistent.close");
 		api.executeCommand(".startAssistent.open");
