@@ -65,6 +65,7 @@ namespace CADdyAddIn
             _order = 0;
             _tasks = new List<JsTask>();
             _thread = new Thread(Work);
+            _thread.IsBackground = true;
             _thread.Start();
         }
 
@@ -80,12 +81,12 @@ namespace CADdyAddIn
             {
                 _form.HasTasks.WaitOne();
                 _form.IsReady.WaitOne();
+                _form.HasTasks.Reset();
                 while (_tasks.Count > 0)
                 {
                     JsTask task = _tasks.LockedTake(0);
                     _form.Invoke(new System.Action(() => { task.Run(); }));
                 }
-                _form.HasTasks.Reset();
             }
         }
     }
