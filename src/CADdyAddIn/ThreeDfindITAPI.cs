@@ -8,15 +8,15 @@ namespace CADdyAddIn
     /// </summary>
     public class ThreeDfindITAPI
     {
-        private JsTaskExecutor _exectuor;
+        private JsTaskExecutor _executor;
         public ThreeDfindITAPI(CadenasFinditForm form)
         {
-            _exectuor = new JsTaskExecutor(form);
+            _executor = new JsTaskExecutor(form);
         }
 
         private void RunJs(string script, int priority = 50)
         {
-            _exectuor.Submit(script, priority);
+            _executor.Submit(script, priority);
         }
 
         private static string JsEscape(string value)
