@@ -37,7 +37,7 @@ namespace CADdyAddIn
 		public CmdPoolCadenasFindit()
 			: base("cadenasFindit", null)
 		{
-			rAddCommand("open", tagCMDFLAG.CMD_PUSH, new CommandPoolBase.FuncExecute(DoOpen));
+			rAddCommand("open", tagCMDFLAG.CMD_PUSH, DoOpen);
 		}
 
 		public int DoOpen(int cmd, int data, string command)

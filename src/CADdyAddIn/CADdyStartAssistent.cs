@@ -48,8 +48,8 @@ namespace CADdyAddIn
 			// CMD_NOBREAK is 0, so this combination has the same value as CMD_PUSH alone (2).
 			tagCMDFLAG eFlagBreak = tagCMDFLAG.CMD_NOBREAK | tagCMDFLAG.CMD_PUSH;
 
-			rAddCommand("open", eFlagBreak, new CommandPoolBase.FuncExecute(DoOpen));
-			rAddCommand("close", eFlagBreak, new CommandPoolBase.FuncExecute(DoClose));
+			rAddCommand("open", eFlagBreak, DoOpen);
+			rAddCommand("close", eFlagBreak, DoClose);
 		}
 
 		public int DoOpen(int cmd, int data, string command)

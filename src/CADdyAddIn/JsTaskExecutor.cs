@@ -85,7 +85,7 @@ namespace CADdyAddIn
                 while (_tasks.Count > 0)
                 {
                     JsTask task = _tasks.LockedTake(0);
-                    _form.Invoke(new System.Action(() => { task.Run(); }));
+                    _form.Invoke(new Action(task.Run));
                 }
             }
         }

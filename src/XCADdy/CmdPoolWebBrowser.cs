@@ -10,8 +10,8 @@ namespace XCADdy
 		public CmdPoolWebBrowser()
 			: base("webBrowser", null)
 		{
-			rAddCommand("open", tagCMDFLAG.CMD_PUSH, new CommandPoolBase.FuncExecute(DoOpen));
-			rAddCommand("close", tagCMDFLAG.CMD_PUSH, new CommandPoolBase.FuncExecute(DoClose));
+			rAddCommand("open", tagCMDFLAG.CMD_PUSH, DoOpen);
+			rAddCommand("close", tagCMDFLAG.CMD_PUSH, DoClose);
 		}
 
 		public int DoOpen(int cmd, int data, string command)
