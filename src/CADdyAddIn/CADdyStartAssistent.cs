@@ -67,27 +67,27 @@ namespace CADdyAddIn
 
 			bool bStartup = sPar.checkOption("-startup");
 			
-			string command1 = ".webBrowser.open -id StartAssistent -resize";
+			string strCommand = ".webBrowser.open -id StartAssistent -resize";
 			// Both keys default to empty; a missing key leaves its option out of the command.
 			string strHeight = IniFile.GetIniFileString(strConfigDir + "CADdyStartAssistent.ini", "window", "height", "");
 			string strWidth = IniFile.GetIniFileString(strConfigDir + "CADdyStartAssistent.ini", "window", "width", "");
 			if (strHeight != "")
 			{
-				command1 += " -height " + strHeight;
+				strCommand += " -height " + strHeight;
 			}
 			if (strWidth != "")
 			{
-				command1 += " -width " + strWidth;
+				strCommand += " -width " + strWidth;
 			}
 			if (bStartup)
 			{
-				command1 += " -startup";
+				strCommand += " -startup";
 			}
 			// strConfigDir already ends with a backslash, so the HTML path joins without another
 			// separator.
-			command1 += " <" + strConfigDir + "HTML\\StartAssistent.html>";
+			strCommand += " <" + strConfigDir + "HTML\\StartAssistent.html>";
 
-			CADdy.FrameManager.ExecuteCommand(command1);
+			CADdy.FrameManager.ExecuteCommand(strCommand);
 			
 			return 0;
 		}
@@ -102,9 +102,7 @@ namespace CADdyAddIn
 				return 1;
 			}
 
-			string command1 = ".webBrowser.close -id StartAssistent";
-
-			CADdy.FrameManager.ExecuteCommand(command1);
+			CADdy.FrameManager.ExecuteCommand(".webBrowser.close -id StartAssistent");
 
 			return 0;
 		}
