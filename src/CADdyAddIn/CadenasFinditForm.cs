@@ -30,8 +30,7 @@ namespace CADdyAddIn
         protected override void webBrowser_DocumentCompleted(object sender, Microsoft.Web.WebView2.Core.CoreWebView2NavigationCompletedEventArgs e)
         {
             // -> Localization
-            string title = CADdy.FrameManager.GetMessage("cadenasFindit", "browserWindowTitle");
-            Text = title;
+            Text = CADdy.FrameManager.GetMessage("cadenasFindit", "browserWindowTitle");
             // <- Localization
         }
     }
